@@ -1,0 +1,34 @@
+using System.Diagnostics;
+
+namespace Plugin.MockBrightnessRestore
+{
+    internal class Program
+    {
+        private static void Main(string[] args)
+        {
+            string[] array = new string[2]
+            {
+                "Plugin.MockBrightnessDown",
+                "Plugin.MockBrightnessUp"
+            };
+            foreach (string name in array)
+            {
+                Process[] processesByName = Process.GetProcessesByName(name);
+                foreach (Process process in processesByName)
+                {
+                    // An empty catch skips processes that exit first or can't be killed.
+                    try
+                    {
+                        process.Kill();
+                        // Waits at most 500 ms per process and then moves on, so a process that is
+                        // slow to exit never blocks the rest.
+                        process.WaitForExit(500);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        }
+    }
+}
