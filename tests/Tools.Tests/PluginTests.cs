@@ -1,0 +1,121 @@
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Tools.Tests
+{
+    public class PluginTests
+    {
+        [Theory]
+        [InlineData("003_PluginOpenResourceAndTextbook", "{\"menuId\":\"resourceAndTextbook\",\"action\":\"open\",\"url\":\"\"}")]
+        [InlineData("008_PluginCallPicker", "{\"type\":\"picker\",\"method\":\"open\",\"data\":\"\"}")]
+        [InlineData("013_PluginOpenDraftPaper", "{\"uid\":\"openDraftPaper\",\"text\":\"\",\"autocomplete\":\"\"}")]
+        [InlineData("014_PluginPen", "{\"type\":\"pen\",\"data\":\"\"}")]
+        [InlineData("016_PluginChangeColor", "{\"type\":\"changeColor\",\"fromColor\":\"\",\"toColor\":\"\"}")]
+        public void SocketPluginSendsOneCommandLineToTheLauncher(string plugin, string data)
+        {
+            var launcher = new TcpListener(IPAddress.Loopback, 56403);
+            launcher.Start();
+            try
+            {
+                Tool.Run(Tool.Plugin(plugin));
+
+                using TcpClient client = launcher.AcceptTcpClient();
+                using var reader = new StreamReader(client.GetStream());
+                Assert.Equal("{\"command\":102,\"data\":" + data + "}", reader.ReadLine());
+                Assert.Null(reader.ReadLine());
+            }
+            finally
+            {
+                launcher.Stop();
+            }
+        }
+
+        [Fact]
+        public void SocketPluginWithNoLauncherSaysSoAndEndsNormally()
+        {
+            Assert.Equal("Host 127.0.0.1:56403 could not be reached\n", Tool.Run(Tool.Plugin("013_PluginOpenDraftPaper")));
+        }
+
+        [Theory]
+        [InlineData("005_PluginBackToDesktop", "key 0x5B down\nkey 0x44 down\nkey 0x44 up\nkey 0x5B up\n")]
+        [InlineData("009_PluginScreenshot", "key 0x10 down\nkey 0x5B down\nkey 0x53 down\nkey 0x53 up\nkey 0x5B up\nkey 0x10 up\n")]
+        public void ShortcutPluginPressesAndReleasesItsKeys(string plugin, string keys)
+        {
+            Assert.Equal(keys, Tool.Run(Tool.Plugin(plugin)));
+        }
+
+        private static string RunOnDevices(string state, string plugin) =>
+            Tool.Run(Tool.Plugin(plugin), ("DEVICES_STATE_DIR", state));
+
+        [Fact]
+        public void BrightnessPluginsStepByTwentyAndStopAt100()
+        {
+            string state = Tool.TempFolder();
+
+            Assert.Equal("brightness 50 -> 30\n", RunOnDevices(state, "006_PluginBrightnessDown"));
+            Assert.Equal("brightness 30 -> 50\n", RunOnDevices(state, "012_PluginBrightnessUp"));
+            RunOnDevices(state, "012_PluginBrightnessUp");
+            RunOnDevices(state, "012_PluginBrightnessUp");
+            Assert.Equal("brightness 90 -> 100\n", RunOnDevices(state, "012_PluginBrightnessUp"));
+        }
+
+        [Fact]
+        public void VolumePluginsStepByTwentyPercentAndStopAt0()
+        {
+            string state = Tool.TempFolder();
+
+            Assert.Equal("volume 50% -> 70%\n", RunOnDevices(state, "015_PluginIncreaseVolume"));
+            Assert.Equal("volume 70% -> 50%\n", RunOnDevices(state, "007_PluginDecreaseVolume"));
+            RunOnDevices(state, "007_PluginDecreaseVolume");
+            RunOnDevices(state, "007_PluginDecreaseVolume");
+            Assert.Equal("volume 10% -> 0%\n", RunOnDevices(state, "007_PluginDecreaseVolume"));
+        }
+
+        [Fact]
+        public void MuteThenUnmute()
+        {
+            string state = Tool.TempFolder();
+
+            Assert.Equal("mute not muted -> muted\n", RunOnDevices(state, "017_PluginMuteVolume"));
+            Assert.Equal("mute muted -> not muted\n", RunOnDevices(state, "019_PluginUnmuteVolume"));
+        }
+
+        [Fact]
+        public void TurnOffSchedulesShutdownInTenSeconds()
+        {
+            string path = Path.Combine(Tool.Root, "stubs", "bin") + ":" + System.Environment.GetEnvironmentVariable("PATH");
+
+            Assert.Equal("shutdown /s /t 10\n", Tool.Run(Tool.Plugin("010_PluginTurnOff"), ("PATH", path)));
+        }
+
+        [Fact]
+        public void WakeManagerRestoresTheManagerWindowWhenItIsOpen()
+        {
+            string wakeManager = Tool.Plugin("021_PluginWakeManager");
+
+            Assert.Equal("window 2 shown (9)\nwindow 2 to the front\n", Tool.Run(wakeManager, ("USER32_WINDOWS", "课件;集控管理")));
+            Assert.Equal("Window '集控管理' not found\n", Tool.Run(wakeManager, ("USER32_WINDOWS", "课件")));
+        }
+
+        [Fact]
+        public void RestoreEndsBothMockBrightnessProcesses()
+        {
+            string folder = Tool.TempFolder();
+            var mocks = new Process[2];
+            string[] names = { "Plugin.MockBrightnessDown", "Plugin.MockBrightnessUp" };
+            for (int i = 0; i < 2; i++)
+            {
+                File.Copy("/bin/sleep", Path.Combine(folder, names[i]));
+                mocks[i] = Process.Start(Path.Combine(folder, names[i]), "60");
+            }
+
+            Tool.Run(Tool.Plugin("020_PluginMockBrightnessRestore"));
+
+            foreach (Process mock in mocks)
+                Assert.True(mock.WaitForExit(2000));
+        }
+    }
+}
