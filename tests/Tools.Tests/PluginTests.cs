@@ -86,7 +86,10 @@ namespace Tools.Tests
         [Fact]
         public void TurnOffSchedulesShutdownInTenSeconds()
         {
-            string path = Path.Combine(Tool.Root, "stubs", "bin") + ":" + System.Environment.GetEnvironmentVariable("PATH");
+            string stubs = Path.Combine(Tool.Root, "stubs", "bin");
+            // Never reach the machine's own shutdown.
+            Assert.True(File.Exists(Path.Combine(stubs, "shutdown")));
+            string path = stubs + ":" + System.Environment.GetEnvironmentVariable("PATH");
 
             Assert.Equal("shutdown /s /t 10\n", Tool.Run(Tool.Plugin("010_PluginTurnOff"), ("PATH", path)));
         }
