@@ -40,7 +40,7 @@ namespace ScoreBoard
             string[] language = LangProvider.cultureLanguage().Split('#');
             // cultureLanguage always joins with '#', so index 1 exists. Simplified tags map to
             // zh-CN and traditional tags to zh-TW. Any other culture keeps the English resource.
-            if (language[0] == "zh-CN" || language[1].Contains("简体") && language[1].Contains("中国") || language[0] == "zh" || language[0] == "zh-SG" || language[0] == "zh-Hans" || language[0] == "zh - Hans - HK" || language[0] == "zh-Hans-MO")
+            if (language[0] == "zh-CN" || language[1].Contains("简体") && language[1].Contains("中国") || language[0] == "zh" || language[0] == "zh-SG" || language[0] == "zh-Hans" || language[0] == "zh-Hans-HK" || language[0] == "zh-Hans-MO")
             {
                 LangProvider.SetLang("zh-CN");
             }
@@ -55,7 +55,13 @@ namespace ScoreBoard
             // Sizes only. CenterScreen positions the window at startup, so Left and Top stay unset
             // here.
             SetWinZoom(false);
+            // 每秒检查屏幕分辨率是否变化
+            disTimer = new DispatcherTimer();
+            disTimer.Tick += new EventHandler(disTimer_Tick);
+            disTimer.Interval = TimeSpan.FromSeconds(1);
+            disTimer.Start();
             rtb.DataContext = sharedDatas;
+            rtb.TextChanged += Rtb_TextChanged;
             this.ShowInTaskbar = false;//任务栏不显示窗体图标
             this.Topmost = true;
 

@@ -64,6 +64,7 @@ namespace calculator
         private int screenheiget;
         private static double screenradiowidth;  
         private double screenradioheight;
+        private DispatcherTimer disTimer; //定时检查屏幕比例
 
         public MainWindow()
         {
@@ -75,6 +76,10 @@ namespace calculator
             InitializeComponent();
             ShowInTaskbar = false;//不在任务栏显示
             SetWinZoom(true);
+            disTimer = new DispatcherTimer();
+            disTimer.Tick += new EventHandler(disTimer_Tick);
+            disTimer.Interval = TimeSpan.FromSeconds(1);
+            disTimer.Start();
         }
 
         private static void OneInline()
@@ -221,11 +226,16 @@ namespace calculator
                         oper = "";
                         formula_value = res.Text;
                         lbl.Text = formula_front + formula_symbol + formula_value + "=";
+                        if (res.Text == "除数不能为零")
+                        {
+                            // 除数为零时提示留在显示框中，不写入上一次的结果
+                            lbl.Text = formula_front + formula_symbol + num2 + "=";
+                        }
                         // A decimal result of 20 or more characters is cut to its first 18
                         // characters, and 0.0000000000001 is added when the character at index 19
                         // parses as 5 or more. Exponent forms and shorter results are shown as
                         // formatted.
-                        if (result.ToString().Length >= 20 && result.ToString().Contains("."))
+                        else if (result.ToString().Length >= 20 && result.ToString().Contains("."))
                         {
                             if (!result.ToString().Contains("E"))
                             {
@@ -373,9 +383,9 @@ namespace calculator
             // Applies a one-operand function to the displayed number and writes its expression
             // into the label, e.g. 9 then √X shows √(9) and 3.
             isinput = false;
-            if (res.Text != "")
+            // 显示框中不是数字（如除零提示）时不运算
+            if (Double.TryParse(res.Text, out result))
             {
-                result = Double.Parse(res.Text);
                 sf = ((Button)sender).Content.ToString();
                 switch (sf)
                 {
