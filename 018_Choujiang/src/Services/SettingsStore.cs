@@ -95,16 +95,17 @@ namespace Choujiang.Services
         }
 
         /// <summary>
-        /// A slot is counted unless its 1-based number string is in the list and its name is empty.
+        /// Counts the slots that LoadActiveBoard keeps: its 0-based tag is not in the list and its
+        /// name is not empty.
         /// </summary>
         public static int CountSlotsForLaunch(PrizeBoard board, ICollection<string> cancelledTagsAsStored)
         {
             int total = 0;
             for (int slot = 1; slot <= SlotCount; slot++)
             {
-                bool cancelled = cancelledTagsAsStored.Contains(slot.ToString());
-                bool hasName = board.Names[slot - 1] != string.Empty;
-                if (!cancelled || hasName)
+                bool cancelled = cancelledTagsAsStored.Contains((slot - 1).ToString());
+                bool hasName = !string.IsNullOrEmpty(board.Names[slot - 1]);
+                if (!cancelled && hasName)
                     total++;
             }
 

@@ -29,6 +29,7 @@ namespace Choujiang.Views
             // _activeCount is how many packed entries are valid. Indexes at or above it stay
             // default.
             _board = SettingsStore.Instance.LoadActiveBoard(cancelledZeroBasedIndexes, out _activeCount);
+            SettingsStore.EnsureDefaultImagePaths(_board);
             _style2 = SettingsStore.Instance.LoadStyleMode() == 1;
 
             DataContext = _board;
