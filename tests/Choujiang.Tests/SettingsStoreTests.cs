@@ -46,5 +46,22 @@ namespace Choujiang.Tests
             Assert.Equal(expected, SettingsStore.CountSlotsForLaunch(board, cancelled));
             Assert.Equal(shown, SettingsStore.CountSlotsForLaunch(board, cancelled));
         }
+
+        [Fact]
+        public void WheelLayoutFitsTheActivePrizeCount()
+        {
+            WheelLayout five = WheelLayoutCatalog.Get(5);
+            var sectors = new Dictionary<string, WheelSectorVisual>();
+            foreach (WheelSectorVisual sector in five.Sectors)
+                sectors[sector.PathName] = sector;
+
+            Assert.Equal(new double[] { 0, 72, 144, 216, 288 }, five.SectorAngles);
+            Assert.Equal(new double?[] { 1, 1, 1, 1, 1, 0, 0, 0 }, five.LabelOpacity);
+            Assert.True(sectors["P2"].UseSecondaryColor && sectors["P3"].UsePrimaryColor);
+            Assert.Equal(1, sectors["P52"].Opacity);
+            Assert.Equal(0, sectors["P5"].Opacity);
+            Assert.Equal(0, sectors["P6"].Opacity);
+            Assert.Null(WheelLayoutCatalog.Get(1));
+        }
     }
 }

@@ -101,6 +101,7 @@ namespace Tools.Tests
 
             Assert.Equal("window 2 shown (9)\nwindow 2 to the front\n", Tool.Run(wakeManager, ("USER32_WINDOWS", "课件;集控管理")));
             Assert.Equal("Window '集控管理' not found\n", Tool.Run(wakeManager, ("USER32_WINDOWS", "课件")));
+            Assert.StartsWith("Could not wake window '集控管理': ", Tool.Run(wakeManager, ("LD_LIBRARY_PATH", "")));
         }
 
         [Fact]
