@@ -11,6 +11,8 @@ namespace Tools.Tests
             string built = Path.GetDirectoryName(Tool.Output("004_EyePro", "EyePro"));
             foreach (string file in Directory.GetFiles(built))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            // Starts from the config as it ships, whatever earlier runs left in the build.
+            File.Copy(Path.Combine(Tool.Root, "004_EyePro", "src", "App.config"), Path.Combine(folder, "EyePro.dll.config"), true);
             return Path.Combine(folder, "EyePro.dll");
         }
 

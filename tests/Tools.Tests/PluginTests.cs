@@ -50,28 +50,18 @@ namespace Tools.Tests
         private static string RunOnDevices(string state, string plugin) =>
             Tool.Run(Tool.Plugin(plugin), ("DEVICES_STATE_DIR", state));
 
-        [Fact]
-        public void BrightnessPluginsStepByTwentyAndStopAt100()
+        [Theory]
+        [InlineData("006_PluginBrightnessDown", "brightness 50 -> 30", "012_PluginBrightnessUp", "brightness 30 -> 50", "brightness 90 -> 100")]
+        [InlineData("015_PluginIncreaseVolume", "volume 50% -> 70%", "007_PluginDecreaseVolume", "volume 70% -> 50%", "volume 10% -> 0%")]
+        public void StepPluginsMoveByTwentyAndStopAtTheEnd(string first, string firstStep, string second, string secondStep, string lastStep)
         {
             string state = Tool.TempFolder();
 
-            Assert.Equal("brightness 50 -> 30\n", RunOnDevices(state, "006_PluginBrightnessDown"));
-            Assert.Equal("brightness 30 -> 50\n", RunOnDevices(state, "012_PluginBrightnessUp"));
-            RunOnDevices(state, "012_PluginBrightnessUp");
-            RunOnDevices(state, "012_PluginBrightnessUp");
-            Assert.Equal("brightness 90 -> 100\n", RunOnDevices(state, "012_PluginBrightnessUp"));
-        }
-
-        [Fact]
-        public void VolumePluginsStepByTwentyPercentAndStopAt0()
-        {
-            string state = Tool.TempFolder();
-
-            Assert.Equal("volume 50% -> 70%\n", RunOnDevices(state, "015_PluginIncreaseVolume"));
-            Assert.Equal("volume 70% -> 50%\n", RunOnDevices(state, "007_PluginDecreaseVolume"));
-            RunOnDevices(state, "007_PluginDecreaseVolume");
-            RunOnDevices(state, "007_PluginDecreaseVolume");
-            Assert.Equal("volume 10% -> 0%\n", RunOnDevices(state, "007_PluginDecreaseVolume"));
+            Assert.Equal(firstStep + "\n", RunOnDevices(state, first));
+            Assert.Equal(secondStep + "\n", RunOnDevices(state, second));
+            RunOnDevices(state, second);
+            RunOnDevices(state, second);
+            Assert.Equal(lastStep + "\n", RunOnDevices(state, second));
         }
 
         [Fact]
