@@ -82,12 +82,14 @@ namespace calculator
             disTimer.Start();
         }
 
+        private static System.Threading.Mutex mutex;//进程存续期间持有，单实例才不失效
+
         private static void OneInline()
         {
             Boolean isRusted;
             // The out flag is true only when this call created the mutex. If a mutex of that name
             // already exists, the process ends with exit code 0.
-            System.Threading.Mutex mutex = new System.Threading.Mutex(true, "mgcenter", out isRusted);
+            mutex = new System.Threading.Mutex(true, "mgcenter", out isRusted);
             if (!isRusted)
             {
                 System.Environment.Exit(0);
@@ -268,7 +270,13 @@ namespace calculator
 
         private void Decimal(object sender, RoutedEventArgs e)
         {
-            if (res.Text != "")
+            // When a new number is due, after an operator or equals, the point starts it as 0.
+            if (!isinput) //新数字以0.开始
+            {
+                res.Text = "0.";
+                isinput = true;
+            }
+            else if (res.Text != "")
             {
                 // Adds a point only when the last segment of the display has none, so pressing it
                 // again on 3.1 does nothing. An empty display becomes 0.
@@ -308,6 +316,7 @@ namespace calculator
                         // displayed result becomes the new left operand. For example, 2 + 3 then x
                         // gives num1 5 and the label 5x.
                         Equal();
+                        iscount = true;//Equal已清除，重新挂起运算
                         num1 = Double.Parse(res.Text);//记录下输出窗口值
                         oper = ((Button)sender).Content.ToString();
                         formula_front = res.Text;

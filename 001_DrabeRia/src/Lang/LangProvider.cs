@@ -52,10 +52,10 @@ namespace DrabeRia.Lang
         [Notify]
         public static string Restart => langRes["Restart"].ToString();
         /// <summary>
-        /// RefreshMessage and Mode lack Notify, so their bindings keep the old language after
-        /// SetLang.
+        /// RefreshMessage lacks Notify, as nothing binds it; Mode, bound by the mode label, has it.
         /// </summary>
         public static string RefreshMessage => langRes["refreshMessage"].ToString();
+        [Notify]
         public static string Mode => langRes["mode"].ToString();
 
         /// <summary>
