@@ -143,8 +143,8 @@ namespace DrabeRia
 
         private void Rtb_TextChanged(object sender, TextChangedEventArgs e)
         {
-            rtb.Width = 220;
-            text1.Text = "33";
+            // 宽度随点名数量，结果由绑定显示
+            rtb.Width = dianMingShu * 100;
         }
 
         /// <summary>
@@ -309,10 +309,11 @@ namespace DrabeRia
         /// <param name="e"></param>
         private void Restart_Click(object sender, RoutedEventArgs e)
         {
+            // Disabled here, before the thread starts, so a second quick click cannot start an
+            // overlapping draw.
+            btn_restart.IsEnabled = false;
             // 启动一个新线程来执行抽取操作
             ThreadStart threadStart = new ThreadStart(ChouFives);
-            // The restart button is disabled inside ChouFives, so overlapping draws only occur if
-            // clicked again before that Invoke runs.
             new Thread(threadStart).Start();
         }
 

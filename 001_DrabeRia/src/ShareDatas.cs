@@ -32,13 +32,12 @@ namespace DrabeRia
 
     public class StaticShareDatas
     {
-        private string _menuName = "系统设置";
+        private static string _menuName = "系统设置";
 
         /// <summary>
-        /// Raised with a null sender because WPF static-property binding expects that, although
-        /// MenuName itself is an instance property.
+        /// Static, and raised with a null sender, as WPF static-property binding expects.
         /// </summary>
-        public string MenuName { get => _menuName; set { _menuName = value; StaticPropertyChanged?.Invoke(null, new PropertyChangedEventArgs(nameof(MenuName))); } }
+        public static string MenuName { get => _menuName; set { _menuName = value; StaticPropertyChanged?.Invoke(null, new PropertyChangedEventArgs(nameof(MenuName))); } }
 
         public static event PropertyChangedEventHandler StaticPropertyChanged;
     }

@@ -121,9 +121,9 @@ namespace ScoreBoard
         }
         private void Jian_Click(object sender, RoutedEventArgs e)
         {
-            // The two digit blocks are read as one number: "1"+"2" gives 12. Non-digit text makes
-            // Convert throw.
-            int num = Convert.ToInt32(text1.Text + text2.Text);
+            // The two digit blocks are read as one number: "1"+"2" gives 12, and two empty blocks
+            // give 0 through the leading "0". Non-digit text makes Convert throw.
+            int num = Convert.ToInt32("0" + text1.Text + text2.Text);
             // Minus never goes below zero; on 0 both blocks are reset to "0".
             if (num > 0)
             {
@@ -142,7 +142,7 @@ namespace ScoreBoard
         }
         private void Jia_Click(object sender, RoutedEventArgs e)
         {
-            int num = Convert.ToInt32(text1.Text + text2.Text);
+            int num = Convert.ToInt32("0" + text1.Text + text2.Text);
             num++;
             text1.Text = (num / 10).ToString();
             text2.Text = (num % 10).ToString();
@@ -151,14 +151,14 @@ namespace ScoreBoard
         private void Jia_ClickBlue(object sender, RoutedEventArgs e)
         {
             // Right-hand score uses text4 and text5. text3 is the separator and is never changed.
-            int num = Convert.ToInt32(text4.Text + text5.Text);
+            int num = Convert.ToInt32("0" + text4.Text + text5.Text);
             num++;
             text4.Text = (num / 10).ToString();
             text5.Text = (num % 10).ToString();
         }
         private void Jian_ClickBlue(object sender, RoutedEventArgs e)
         {
-            int num = Convert.ToInt32(text4.Text + text5.Text);
+            int num = Convert.ToInt32("0" + text4.Text + text5.Text);
             if (num > 0)
             {
                 num--;

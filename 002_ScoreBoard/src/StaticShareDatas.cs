@@ -4,8 +4,8 @@ namespace ScoreBoard
 {
     public class StaticShareDatas
     {
-        private string _menuName = "系统设置";
-        public string MenuName
+        private static string _menuName = "系统设置";
+        public static string MenuName
         {
             get { return _menuName; }
             set

@@ -234,17 +234,17 @@ namespace calculator
                             lbl.Text = formula_front + formula_symbol + num2 + "=";
                         }
                         // A decimal result of 20 or more characters is cut to its first 18
-                        // characters, and 0.0000000000001 is added when the character at index 19
-                        // parses as 5 or more. Exponent forms and shorter results are shown as
-                        // formatted.
+                        // characters, and one unit of the last kept place is added, away from
+                        // zero, when the first cut character (index 18) is 5 or more. Exponent
+                        // forms and shorter results are shown as formatted.
                         else if (result.ToString().Length >= 20 && result.ToString().Contains("."))
                         {
                             if (!result.ToString().Contains("E"))
                             {
                                 double num4 = Double.Parse(result.ToString().Substring(0, 18));
-                                if (Double.Parse(result.ToString().Substring(19, 1)) >= 5)
+                                if (Double.Parse(result.ToString().Substring(18, 1)) >= 5)
                                 {
-                                    num4 += 0.0000000000001;
+                                    num4 += Math.Sign(result) * Math.Pow(10, result.ToString().IndexOf('.') - 17);
                                 }
                                 res.Text = num4.ToString();
                             } else
@@ -293,6 +293,7 @@ namespace calculator
         }
         private void Opera(object sender, RoutedEventArgs e)
         {
+            bool isswitch = !isinput && res.Text == formula_front && lbl.Text == formula_front + formula_symbol;//连按运算符只换符号
             isinput = false;
             if (res.Text != "")
             {
@@ -314,8 +315,8 @@ namespace calculator
                     {
                         // With an operator already pending, Equal evaluates it first, and its
                         // displayed result becomes the new left operand. For example, 2 + 3 then x
-                        // gives num1 5 and the label 5x.
-                        Equal();
+                        // gives num1 5 and the label 5x, while 7 + then x gives num1 7 and 7x.
+                        if (!isswitch) Equal();
                         iscount = true;//Equal已清除，重新挂起运算
                         num1 = Double.Parse(res.Text);//记录下输出窗口值
                         oper = ((Button)sender).Content.ToString();
@@ -366,6 +367,7 @@ namespace calculator
                     lbl.Text = ""; //清除上一输入的值
                     isinput = false;
                     iscount = false;
+                    oper = ""; //清除挂起的运算
                     break;
                 case "←":
                     // Works only while typing. A single character becomes 0 (7 gives 0), longer

@@ -51,9 +51,7 @@ namespace DrabeRia.Lang
         public static string Reset => langRes["Reset"].ToString();
         [Notify]
         public static string Restart => langRes["Restart"].ToString();
-        /// <summary>
-        /// RefreshMessage lacks Notify, as nothing binds it; Mode, bound by the mode label, has it.
-        /// </summary>
+        [Notify]
         public static string RefreshMessage => langRes["refreshMessage"].ToString();
         [Notify]
         public static string Mode => langRes["mode"].ToString();

@@ -123,7 +123,7 @@ namespace Choujiang.Views
             Application.Current.MainWindow?.Show();
         }
 
-        private void Wheel_MouseRightButtonUp(object sender, MouseButtonEventArgs e) => Application.Current.Shutdown();
+        private void Wheel_MouseRightButtonUp(object sender, MouseButtonEventArgs e) => QuitButton_Click(sender, e);
 
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) => DragMove();
     }
