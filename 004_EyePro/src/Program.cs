@@ -22,7 +22,7 @@ internal class Program
     {
         // A missing key, or a value bool.TryParse rejects, leaves the mode and the settings file
         // untouched.
-        string onOff = ConfigUtils.ReadConfig("isEnable");
+        string? onOff = ConfigUtils.ReadConfig("isEnable");
     
         // 检查onOff是否为空，并尝试将其转换为布尔值
         if (onOff != null && bool.TryParse(onOff, out bool isEnable))

@@ -1,5 +1,4 @@
 using Plugin.Core.Hardware;
-using Plugin.Core.Hardware;
 
 namespace Plugin.BackToDesktop
 {

@@ -6,12 +6,12 @@ namespace Plugin.MockBrightnessRestore
     {
         private static void Main(string[] args)
         {
-            string[] array = new string[2]
+            string[] processNames = new string[]
             {
                 "Plugin.MockBrightnessDown",
                 "Plugin.MockBrightnessUp"
             };
-            foreach (string name in array)
+            foreach (string name in processNames)
             {
                 Process[] processesByName = Process.GetProcessesByName(name);
                 foreach (Process process in processesByName)
