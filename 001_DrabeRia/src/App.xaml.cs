@@ -20,7 +20,7 @@ namespace DrabeRia
         { 
         // Initial ownership tells whether another copy already holds the named mutex; if so this
         // copy shuts down so only one runs.
-        mutex = new Mutex(true, "DrabeRia", out bool ret); ownsMutex = ret; if(!ret) { this.Shutdown(); } 
+        mutex = new Mutex(true, "DrabeRia", out bool createdNew); ownsMutex = createdNew; if(!createdNew) { this.Shutdown(); } 
         } protected override void OnExit(ExitEventArgs e) { 
         // Only the owner may release the mutex; releasing an unowned one throws, so the second
         // copy just closes its handle.

@@ -90,11 +90,11 @@ namespace DrabeRia
             // everything else keeps the English default.
             if (languagearr[0] == "zh-CN" || languagearr[1].Contains("简体") && languagearr[1].Contains("中国") || languagearr[0] == "zh" || languagearr[0] == "zh-SG" || languagearr[0] == "zh-Hans" || languagearr[0] == "zh-Hans-HK" || languagearr[0] == "zh-Hans-MO")
             {
-                DrabeRia.Lang.LangProvider.SetLang("zh-CN");
+                LangProvider.SetLang("zh-CN");
             }
             else if (languagearr[0] == "zh-HK" || languagearr[0] == "zh-Hant" || languagearr[0] == "zh-MO" || languagearr[0] == "zh-TW")
             {
-                DrabeRia.Lang.LangProvider.SetLang("zh-TW");
+                LangProvider.SetLang("zh-TW");
             }
 
 
@@ -155,18 +155,18 @@ namespace DrabeRia
         {
             // 获取当前屏幕的宽度和高度
             screenwidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-            // Pixel size from Windows Forms divided by WPF's device-independent size gives the
-            // scale, e.g. 1920 / 1536 = 1.25.
             screenheiget = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
             // 获取当前屏幕的宽度和高度（以设备无关单位为单位）
             screenradiowidth = System.Windows.SystemParameters.PrimaryScreenWidth;
-            // Rounding to quarters absorbs odd results: 1.27 times 4 is 5.08, which rounds to 5,
-            // and 5 / 4 gives 1.25.
             screenradioheight = System.Windows.SystemParameters.PrimaryScreenHeight;
             // 计算屏幕分辨率比例
+            // Pixel size from Windows Forms divided by WPF's device-independent size gives the
+            // scale, e.g. 1920 / 1536 = 1.25.
             double radio = screenwidth / screenradiowidth;
             // 四舍五入到 0.25 的倍数
-            return radio = Math.Round(radio * 4) / 4;
+            // Rounding to quarters absorbs odd results: 1.27 times 4 is 5.08, which rounds to 5,
+            // and 5 / 4 gives 1.25.
+            return Math.Round(radio * 4) / 4;
         }
 
         /// <summary>
@@ -185,9 +185,9 @@ namespace DrabeRia
                 // 获取当前显示器的分辨率比例
                 screenratio = ScreenRatio();
                 // 设置窗口的宽高
-                this.Width = screenwidth / 2 / screenratio;
                 // Half the physical screen expressed in device-independent units; on 1920x1080 at
                 // 1.25 the window is 768x432.
+                this.Width = screenwidth / 2 / screenratio;
                 this.Height = screenheiget / 2 / screenratio;
 
                 // 设置窗口的定位
@@ -217,7 +217,7 @@ namespace DrabeRia
         private void Jian_Click(object sender, RoutedEventArgs e)
         {
             // 减少 dianMingShu 的值
-            dianMingShu += -1;
+            dianMingShu--;
             // 修改按钮的前景色为绿色
             btn_Jia.Foreground = mygreen;
             // 如果 dianMingShu 的值小于 2，则将 dianMingShu 设置为 1，并修改按钮的前景色为灰色
@@ -262,8 +262,8 @@ namespace DrabeRia
         private void Start_Click(object sender, RoutedEventArgs e)
         {
             // 修改按钮以及提示文本的显示状态
-            btn_start.Visibility = Visibility.Hidden;
             // Only the result area and the restart and reset buttons stay visible while drawing.
+            btn_start.Visibility = Visibility.Hidden;
             totaltext.Visibility = Visibility.Hidden;
             nums.Visibility = Visibility.Hidden;
             DianMingShu.Visibility = Visibility.Hidden;
@@ -280,8 +280,8 @@ namespace DrabeRia
             // 显示富文本框
             rtb.Visibility = Visibility.Visible;
 
-            // 获取验证码框中的文本，获取验证码数量
-            rollpeoples = Convert.ToInt32(yanzhengma.Text);
+            // 获取总人数框中的文本，获取总人数
+            rollpeoples = Convert.ToInt32(totalnum.Text);
             // 隐藏开始按钮
             btn_start.Visibility = Visibility.Hidden;
             // 显示重新抽取按钮
@@ -296,10 +296,9 @@ namespace DrabeRia
             // 禁用重置按钮
             btn_reset.IsEnabled = false;
             // 启动一个新线程来执行抽取操作
-            ThreadStart threadStart = new ThreadStart(ChouFives);
             // Drawing runs off the UI thread so Thread.Sleep does not freeze the window; UI work
             // goes through Dispatcher.
-            new Thread(threadStart).Start();
+            new Thread(ChouFives).Start();
         }
 
         /// <summary>
@@ -313,8 +312,7 @@ namespace DrabeRia
             // overlapping draw.
             btn_restart.IsEnabled = false;
             // 启动一个新线程来执行抽取操作
-            ThreadStart threadStart = new ThreadStart(ChouFives);
-            new Thread(threadStart).Start();
+            new Thread(ChouFives).Start();
         }
 
         /// <summary>
@@ -324,6 +322,8 @@ namespace DrabeRia
         /// <param name="e"></param>
         private void Reset_Click(object sender, RoutedEventArgs e)
         {
+            // Restores the input state hidden by Start_Click; the last results remain in
+            // sharedDatas.
             // 隐藏重新抽取按钮
             btn_restart.Visibility = Visibility.Hidden;
             // 隐藏重置按钮
@@ -338,8 +338,6 @@ namespace DrabeRia
             DianMingShu.Visibility = Visibility.Visible;
             // 显示按钮
             btn_Jian.Visibility = Visibility.Visible;
-            // Restores the input state hidden by Start_Click; the last results remain in
-            // sharedDatas.
             btn_Jia.Visibility = Visibility.Visible;
             // 显示文本
             selecttext.Text = LangProvider.Select;
@@ -403,9 +401,9 @@ namespace DrabeRia
                 numbers.RemoveAt(index);
             }
             // 设置界面文本内容
-            sharedDatas.Text1 = result[0];
             // Setting shared data from the worker thread relies on WPF marshalling PropertyChanged
             // for bindings.
+            sharedDatas.Text1 = result[0];
             sharedDatas.Text2 = result[1];
             sharedDatas.Text3 = result[2];
             sharedDatas.Text4 = result[3];
@@ -423,7 +421,7 @@ namespace DrabeRia
         }
 
         /// <summary>
-        /// 当用户按下 Enter 键时，调用 yanzhengmatai() 方法
+        /// 当用户按下 Enter 键时，调用 CheckTotalNum() 方法
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -431,41 +429,41 @@ namespace DrabeRia
         {
             if (e.Key == Key.Enter)
             {
-                yanzhengmatai();
+                CheckTotalNum();
             }
         }
 
         /// <summary>
-        /// 当文本框失去焦点时，调用 yanzhengmatai() 方法
+        /// 当文本框失去焦点时，调用 CheckTotalNum() 方法
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void TextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            yanzhengmatai();
+            CheckTotalNum();
         }
 
         /// <summary>
-        /// 用于验证验证码文本框的输入是否符合要求，小于 6 时设为 5，最大不超过 999
+        /// 用于验证总人数文本框的输入是否符合要求，小于 6 时设为 5，最大不超过 999
         /// </summary>
-        private void yanzhengmatai()
+        private void CheckTotalNum()
         {
             try
             {
                 // Values below 6 become 5 and above 999 become 999; text that cannot be parsed
                 // also becomes 5.
-                if (Convert.ToInt32(yanzhengma.Text) < 6)
+                if (Convert.ToInt32(totalnum.Text) < 6)
                 {
-                    yanzhengma.Text = "5";
+                    totalnum.Text = "5";
                 }
-                if (Convert.ToInt32(yanzhengma.Text) > 999)
+                if (Convert.ToInt32(totalnum.Text) > 999)
                 {
-                    yanzhengma.Text = "999";
+                    totalnum.Text = "999";
                 }
             }
             catch (Exception)
             {
-                yanzhengma.Text = "5";
+                totalnum.Text = "5";
             }
         }
 
@@ -503,11 +501,11 @@ namespace DrabeRia
         private void ToggleButton_Checked(object sender, RoutedEventArgs e)
         {
             // 设置方框样式
+            // Looked up from application resources, so the style must be defined there or the
+            // lookup returns null.
             var myStyle = (Style)Application.Current.Resources["ShadowBorderStyle2"];
             // 把设置好的方框样式应用到方框上
             border1.Style = myStyle;
-            // Looked up from application resources, so the style must be defined there or the
-            // lookup returns null.
             border2.Style = myStyle;
             border3.Style = myStyle;
             border4.Style = myStyle;
