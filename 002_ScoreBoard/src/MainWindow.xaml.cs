@@ -86,8 +86,8 @@ namespace ScoreBoard
         private double ScreenRatio()
         {
             //获取屏幕尺寸
-            screenwidth = (int)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-            screenheiget = (int)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+            screenwidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+            screenheiget = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
             //获取系统窗口尺寸
             screenradiowidth = SystemParameters.PrimaryScreenWidth;
             screenradioheight = SystemParameters.PrimaryScreenHeight;

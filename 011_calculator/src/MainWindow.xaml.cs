@@ -68,7 +68,7 @@ namespace calculator
 
         public MainWindow()
         {
-            OneInline();
+            SingleInstance();
             sharedDatas = new ShareDatas(); //创建ShareDatas类的实例
             // The context is set before InitializeComponent so the XAML bindings to fontsize1,
             // fontsize2 and tuichu find their source while the window loads.
@@ -82,15 +82,14 @@ namespace calculator
             disTimer.Start();
         }
 
-        private static System.Threading.Mutex mutex;//进程存续期间持有，单实例才不失效
+        private static Mutex mutex;//进程存续期间持有，单实例才不失效
 
-        private static void OneInline()
+        private static void SingleInstance()
         {
-            Boolean isRusted;
             // The out flag is true only when this call created the mutex. If a mutex of that name
             // already exists, the process ends with exit code 0.
-            mutex = new System.Threading.Mutex(true, "mgcenter", out isRusted);
-            if (!isRusted)
+            mutex = new Mutex(true, "mgcenter", out bool createdNew);
+            if (!createdNew)
             {
                 System.Environment.Exit(0);
 
@@ -106,7 +105,7 @@ namespace calculator
                 screenratio = ScreenRatio();
                 // Sizes are base values divided by the ratio. At 1.5 the window is 680 by 960, the
                 // fonts are 21.3 and 42.7, and the close button is 26.7.
-                sharedDatas.FontScan = 1/screenratio;
+                sharedDatas.FontScale = 1/screenratio;
                 this.Width = 1020/screenratio;
                 this.Height = 1440/screenratio;
                 sharedDatas.tuichu = 40/screenratio;
@@ -134,7 +133,7 @@ namespace calculator
         public void disTimer_Tick(object sender, EventArgs e)
         {
             // Rescales only when a fresh reading differs from the ratio last applied. The reading
-            // itself also refreshes the cached screen sizes and FontScan.
+            // itself also refreshes the cached screen sizes and FontScale.
             screenratiolast = screenratio;
             if (screenratiolast != ScreenRatio())
             { SetWinZoom(true); }
@@ -150,7 +149,7 @@ namespace calculator
             // is the display scale, e.g. 1920 / 1280 = 1.5. It is then rounded to the nearest
             // quarter: 1.3 gives round(5.2) / 4 = 1.25.
             double ratio = screenwidth / screenradiowidth;
-            sharedDatas.FontScan = 1 / ratio;
+            sharedDatas.FontScale = 1 / ratio;
             ratio = Math.Round(ratio * 4) / 4;
             return ratio;
         }

@@ -22,7 +22,7 @@ namespace calculator
         /// <summary>
         /// Scale factor, 1 divided by the display ratio, so 1 means no scaling.
         /// </summary>
-        private double _FontScan = 1;
+        private double _FontScale = 1;
         /// <summary>
         /// Text fields start empty rather than null, so bound text shows nothing until it is set.
         /// </summary>
@@ -60,13 +60,13 @@ namespace calculator
                 OnPropertyChanged(nameof(tuichu));
             }
         }
-        public double FontScan
+        public double FontScale
         {
-            get { return _FontScan; }
+            get { return _FontScale; }
             set
             {
-                _FontScan = value;
-                OnPropertyChanged(nameof(FontScan));
+                _FontScale = value;
+                OnPropertyChanged(nameof(FontScale));
             }
         }
         public string Str1
