@@ -79,7 +79,7 @@ namespace Choujiang.Services
                 int i = slot - 1;
                 string name = full.Names[i];
 
-                if (cancelledZeroBasedIndexes.Contains((slot - 1).ToString()))
+                if (cancelledZeroBasedIndexes.Contains(i.ToString()))
                     continue;
 
                 if (string.IsNullOrEmpty(name))

@@ -124,8 +124,8 @@ namespace Choujiang.Views
 
             // The border is looked up by its template name. If the template loses the "Save" name,
             // only the button colour is left unchanged.
-            if (SaveButton.Template.FindName("Save", SaveButton) is Border saveButton)
-                saveButton.Background = ThemePalette.SaveButtonBrush(style2);
+            if (SaveButton.Template.FindName("Save", SaveButton) is Border saveBorder)
+                saveBorder.Background = ThemePalette.SaveButtonBrush(style2);
 
             TitleLabel.Foreground = ThemePalette.Brush(style2 ? ThemePalette.Style2Accent : ThemePalette.Style1Accent);
             BoardBorder.BorderBrush = ThemePalette.Brush(style2 ? ThemePalette.Style2Border : ThemePalette.Style1Border);

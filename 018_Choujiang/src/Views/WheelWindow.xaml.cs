@@ -20,8 +20,8 @@ namespace Choujiang.Views
         private readonly bool _style2;
         private readonly SpinAngle _spinAngle = new SpinAngle();
         private readonly Dictionary<string, Path> _sectorPaths = new Dictionary<string, Path>();
-        private readonly TextBlock[] _labels = new TextBlock[8];
-        private readonly Image[] _prizeImages = new Image[8];
+        private readonly TextBlock[] _labels = new TextBlock[SettingsStore.SlotCount];
+        private readonly Image[] _prizeImages = new Image[SettingsStore.SlotCount];
 
         public WheelWindow(ICollection<string> cancelledZeroBasedIndexes)
         {
@@ -86,7 +86,7 @@ namespace Choujiang.Views
             for (int i = 0; i < layout.SectorAngles.Length; i++)
                 _board.SectorAngles[i] = layout.SectorAngles[i];
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < SettingsStore.SlotCount; i++)
             {
                 // A null opacity leaves that label or image as it is.
                 if (layout.LabelOpacity[i].HasValue)
