@@ -1,4 +1,4 @@
-/* Stand-in for Windows' Personalize.dll, which 004_EyePro calls to switch night mode.
+/* Stand-in for Windows' Personalize.dll, which EyePro calls to switch night mode.
  * There is no screen filter here: it prints what it is asked. */
 #include <stdbool.h>
 #include <stdio.h>

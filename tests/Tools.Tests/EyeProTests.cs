@@ -8,11 +8,11 @@ namespace Tools.Tests
         private static string CopyOfEyePro()
         {
             string folder = Tool.TempFolder();
-            string built = Path.GetDirectoryName(Tool.Output("004_EyePro", "EyePro"));
+            string built = Path.GetDirectoryName(Tool.Output("EyePro", "EyePro"));
             foreach (string file in Directory.GetFiles(built))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             // Starts from the config as it ships, whatever earlier runs left in the build.
-            File.Copy(Path.Combine(Tool.Root, "004_EyePro", "src", "App.config"), Path.Combine(folder, "EyePro.dll.config"), true);
+            File.Copy(Path.Combine(Tool.Root, "EyePro", "App.config"), Path.Combine(folder, "EyePro.dll.config"), true);
             return Path.Combine(folder, "EyePro.dll");
         }
 

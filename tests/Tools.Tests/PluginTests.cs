@@ -9,11 +9,11 @@ namespace Tools.Tests
     public class PluginTests
     {
         [Theory]
-        [InlineData("003_PluginOpenResourceAndTextbook", "{\"menuId\":\"resourceAndTextbook\",\"action\":\"open\",\"url\":\"\"}")]
-        [InlineData("008_PluginCallPicker", "{\"type\":\"picker\",\"method\":\"open\",\"data\":\"\"}")]
-        [InlineData("013_PluginOpenDraftPaper", "{\"uid\":\"openDraftPaper\",\"text\":\"\",\"autocomplete\":\"\"}")]
-        [InlineData("014_PluginPen", "{\"type\":\"pen\",\"data\":\"\"}")]
-        [InlineData("016_PluginChangeColor", "{\"type\":\"changeColor\",\"fromColor\":\"\",\"toColor\":\"\"}")]
+        [InlineData("Plugin.OpenResourceAndTextbook", "{\"menuId\":\"resourceAndTextbook\",\"action\":\"open\",\"url\":\"\"}")]
+        [InlineData("Plugin.CallPicker", "{\"type\":\"picker\",\"method\":\"open\",\"data\":\"\"}")]
+        [InlineData("Plugin.OpenDraftPaper", "{\"uid\":\"openDraftPaper\",\"text\":\"\",\"autocomplete\":\"\"}")]
+        [InlineData("Plugin.Pen", "{\"type\":\"pen\",\"data\":\"\"}")]
+        [InlineData("Plugin.ChangeColor", "{\"type\":\"changeColor\",\"fromColor\":\"\",\"toColor\":\"\"}")]
         public void SocketPluginSendsOneCommandLineToTheLauncher(string plugin, string data)
         {
             var launcher = new TcpListener(IPAddress.Loopback, 56403);
@@ -36,12 +36,12 @@ namespace Tools.Tests
         [Fact]
         public void SocketPluginWithNoLauncherSaysSoAndEndsNormally()
         {
-            Assert.Equal("Host 127.0.0.1:56403 could not be reached\n", Tool.Run(Tool.Plugin("013_PluginOpenDraftPaper")));
+            Assert.Equal("Host 127.0.0.1:56403 could not be reached\n", Tool.Run(Tool.Plugin("Plugin.OpenDraftPaper")));
         }
 
         [Theory]
-        [InlineData("005_PluginBackToDesktop", "key 0x5B down\nkey 0x44 down\nkey 0x44 up\nkey 0x5B up\n")]
-        [InlineData("009_PluginScreenshot", "key 0x10 down\nkey 0x5B down\nkey 0x53 down\nkey 0x53 up\nkey 0x5B up\nkey 0x10 up\n")]
+        [InlineData("Plugin.BackToDesktop", "key 0x5B down\nkey 0x44 down\nkey 0x44 up\nkey 0x5B up\n")]
+        [InlineData("Plugin.Screenshot", "key 0x10 down\nkey 0x5B down\nkey 0x53 down\nkey 0x53 up\nkey 0x5B up\nkey 0x10 up\n")]
         public void ShortcutPluginPressesAndReleasesItsKeys(string plugin, string keys)
         {
             Assert.Equal(keys, Tool.Run(Tool.Plugin(plugin)));
@@ -51,8 +51,8 @@ namespace Tools.Tests
             Tool.Run(Tool.Plugin(plugin), ("DEVICES_STATE_DIR", state));
 
         [Theory]
-        [InlineData("006_PluginBrightnessDown", "brightness 50 -> 30", "012_PluginBrightnessUp", "brightness 30 -> 50", "brightness 90 -> 100")]
-        [InlineData("015_PluginIncreaseVolume", "volume 50% -> 70%", "007_PluginDecreaseVolume", "volume 70% -> 50%", "volume 10% -> 0%")]
+        [InlineData("Plugin.BrightnessDown", "brightness 50 -> 30", "Plugin.BrightnessUp", "brightness 30 -> 50", "brightness 90 -> 100")]
+        [InlineData("Plugin.IncreaseVolume", "volume 50% -> 70%", "Plugin.DecreaseVolume", "volume 70% -> 50%", "volume 10% -> 0%")]
         public void StepPluginsMoveByTwentyAndStopAtTheEnd(string first, string firstStep, string second, string secondStep, string lastStep)
         {
             string state = Tool.TempFolder();
@@ -69,8 +69,8 @@ namespace Tools.Tests
         {
             string state = Tool.TempFolder();
 
-            Assert.Equal("mute not muted -> muted\n", RunOnDevices(state, "017_PluginMuteVolume"));
-            Assert.Equal("mute muted -> not muted\n", RunOnDevices(state, "019_PluginUnmuteVolume"));
+            Assert.Equal("mute not muted -> muted\n", RunOnDevices(state, "Plugin.MuteVolume"));
+            Assert.Equal("mute muted -> not muted\n", RunOnDevices(state, "Plugin.UnmuteVolume"));
         }
 
         [Fact]
@@ -81,13 +81,13 @@ namespace Tools.Tests
             Assert.True(File.Exists(Path.Combine(stubs, "shutdown")));
             string path = stubs + ":" + System.Environment.GetEnvironmentVariable("PATH");
 
-            Assert.Equal("shutdown /s /t 10\n", Tool.Run(Tool.Plugin("010_PluginTurnOff"), ("PATH", path)));
+            Assert.Equal("shutdown /s /t 10\n", Tool.Run(Tool.Plugin("Plugin.TurnOff"), ("PATH", path)));
         }
 
         [Fact]
         public void WakeManagerRestoresTheManagerWindowWhenItIsOpen()
         {
-            string wakeManager = Tool.Plugin("021_PluginWakeManager");
+            string wakeManager = Tool.Plugin("Plugin.WakeManager");
 
             Assert.Equal("window 2 shown (9)\nwindow 2 to the front\n", Tool.Run(wakeManager, ("USER32_WINDOWS", "课件;集控管理")));
             Assert.Equal("Window '集控管理' not found\n", Tool.Run(wakeManager, ("USER32_WINDOWS", "课件")));
@@ -106,7 +106,7 @@ namespace Tools.Tests
                 mocks[i] = Process.Start(Path.Combine(folder, names[i]), "60");
             }
 
-            Tool.Run(Tool.Plugin("020_PluginMockBrightnessRestore"));
+            Tool.Run(Tool.Plugin("Plugin.MockBrightnessRestore"));
 
             foreach (Process mock in mocks)
                 Assert.True(mock.WaitForExit(2000));

@@ -19,10 +19,10 @@ namespace Tools.Tests
             typeof(Tool).Assembly.GetCustomAttribute<AssemblyConfigurationAttribute>().Configuration;
 
         public static string Output(string folder, string name) =>
-            Path.Combine(Root, folder, "src", "bin", Configuration, "net10.0", name + ".dll");
+            Path.Combine(Root, folder, "bin", Configuration, "net10.0", name + ".dll");
 
-        public static string Plugin(string folder) =>
-            Output(folder, "Plugin." + folder.Substring(folder.IndexOf("_Plugin") + 7));
+        public static string Plugin(string name) =>
+            Output(name, name);
 
         public static string TempFolder() => Directory.CreateTempSubdirectory("tools-tests").FullName;
 
